@@ -1,0 +1,2 @@
+using (var game = new SpaceWinnie.Main())
+    game.Run();
