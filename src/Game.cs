@@ -16,10 +16,10 @@ namespace SpaceWinnie
             winnie = game.Content.Load<Model>("rocket2");
             this.game = game as Main;
             x = gox = 0;
-            // These are the two halves of the 800x480 back buffer: x 0–399 for left and 401–800
-            // for right. A touch at x = 400 falls in neither.
+            // These are the two halves of the 800x480 back buffer: x 0–399 for left and 400–799
+            // for right.
             left = new Rectangle(0, 0, 400, 480);
-            right = new Rectangle(401, 0, 400, 480);
+            right = new Rectangle(400, 0, 400, 480);
         }
 
         public void Update(GameTime gameTime)

@@ -1,2 +1,5 @@
 using (var game = new SpaceWinnie.Main())
+{
+    game.Components.Add(new SpaceWinnie.MouseTouch(game));
     game.Run();
+}
