@@ -58,7 +58,7 @@ namespace SpaceWinnie.Tests
 
                 while (objects.Count < 20)
                     collection.Add();
-                // Enough of the front is put near the end so that 19 stay after they pass z = 2.
+                // Enough objects at the front are moved to z = 1.5 that 19 stay once those pass z = 2.
                 for (int i = 0; i < objects.Count - 19; i++)
                     objects[i].z = 1.5f;
                 float last = objects[objects.Count - 1].z;
