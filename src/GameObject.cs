@@ -6,10 +6,10 @@ namespace SpaceWinnie
     public class GameObject
     {
         /// <summary>
-        /// Shared by every object; ObjectCollection.Update grows it by 0.5% each tick while it is
-        /// below 1, so it is also the per-tick z step.
+        /// The per-tick z step shared by every object; ObjectCollection.Update grows it by 0.5% each
+        /// tick while it is below 1.
         /// </summary>
-        public static float accel = 0.07f;
+        public static float speed = 0.07f;
         private Main game;
         public Main Main { get { return game; } }
 

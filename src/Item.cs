@@ -43,7 +43,7 @@ namespace SpaceWinnie{
         public override void Update(GameTime gameTime)
         {
            
-           z += accel;
+           z += speed;
            rot += gameTime.ElapsedGameTime.Milliseconds / 200f;
         }
 

@@ -42,8 +42,8 @@ namespace SpaceWinnie{
         {
             // Each tick multiplies the speed by 1.005. Starting from 0.07 it passes 1 after about
             // 534 ticks, roughly 18 s at 30 fps, and then stops growing.
-            if(GameObject.accel < 1)
-                GameObject.accel += GameObject.accel * 0.005f;
+            if(GameObject.speed < 1)
+                GameObject.speed += GameObject.speed * 0.005f;
 
             // A row adds one to three objects, so halving the count keeps about ten rows queued
             // ahead.

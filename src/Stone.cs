@@ -21,7 +21,7 @@ namespace SpaceWinnie{
         {
             // Objects move toward the camera (+z) by the shared speed, not by elapsed time, so the
             // speed depends on frame rate.
-            z += accel;
+            z += speed;
             // At 30 fps (33 ms a frame) this adds about 0.165 rad per frame.
             rot += gameTime.ElapsedGameTime.Milliseconds / 200f;
         }

@@ -46,14 +46,14 @@ namespace SpaceWinnie.Tests
                 List<GameObject> objects = GameFixture.Field<List<GameObject>>(collection, "objects");
                 var time = new GameTime(TimeSpan.Zero, main.TargetElapsedTime);
 
-                GameObject.accel = 0.07f;
+                GameObject.speed = 0.07f;
                 collection.Update(time);
-                Assert.Equal(0.07f * 1.005f, GameObject.accel, 6);
-                Assert.All(objects, o => Assert.Equal(-15f + GameObject.accel, o.z, 4));
+                Assert.Equal(0.07f * 1.005f, GameObject.speed, 6);
+                Assert.All(objects, o => Assert.Equal(-15f + GameObject.speed, o.z, 4));
 
-                GameObject.accel = 0.999f;
+                GameObject.speed = 0.999f;
                 collection.Update(time);
-                float top = GameObject.accel;
+                float top = GameObject.speed;
                 Assert.True(top > 1);
 
                 while (objects.Count < 20)
@@ -63,7 +63,7 @@ namespace SpaceWinnie.Tests
                     objects[i].z = 1.5f;
                 float last = objects[objects.Count - 1].z;
                 collection.Update(time);
-                Assert.Equal(top, GameObject.accel);
+                Assert.Equal(top, GameObject.speed);
                 Assert.Equal(19, objects.Count);
                 Assert.All(objects, o => Assert.True(o.z <= 2));
                 Assert.Equal(last + top, objects[objects.Count - 1].z, 4);
