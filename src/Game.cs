@@ -9,13 +9,13 @@ namespace SpaceWinnie
     {
         public float X
         {
-            get { return gox; }
-            set { gox = value; }
+            get { return targetX; }
+            set { targetX = value; }
         }
         public Winnie(Game game) {
             winnie = game.Content.Load<Model>("rocket2");
             this.game = game as Main;
-            x = gox = 0;
+            x = targetX = 0;
             // These are the two halves of the 800x480 back buffer: x 0–399 for left and 400–799
             // for right.
             left = new Rectangle(0, 0, 400, 480);
@@ -31,15 +31,15 @@ namespace SpaceWinnie
                 {
                     // A 1x1 rectangle at the touch point turns a point hit test into a rectangle
                     // intersection.
-                    Rectangle rekt = new Rectangle((int)touch.Position.X, (int)touch.Position.Y, 1, 1);
-                    if (left.Intersects(rekt))
+                    Rectangle touchRect = new Rectangle((int)touch.Position.X, (int)touch.Position.Y, 1, 1);
+                    if (left.Intersects(touchRect))
                     {
                         // Lanes are -1.5, 0 and 1.5. Each step is exactly 1.5, so these exact
                         // float comparisons hold and keep the target inside the outer lanes.
                         if (X != -1.5f)
                             X -= 1.5f;
                     }
-                    if (right.Intersects(rekt))
+                    if (right.Intersects(touchRect))
                     {
                         if (X != 1.5f)
                             X += 1.5f;
@@ -50,9 +50,9 @@ namespace SpaceWinnie
             // The drawn position moves toward the target lane 0.375 per update. That divides 1.5
             // exactly, so it lands on the lane after 4 updates (about 0.13 s) and never
             // overshoots.
-            if (gox > x)
+            if (targetX > x)
                 x += 0.375f;
-            else if (gox < x)
+            else if (targetX < x)
                 x -= 0.375f;
         }
 
@@ -78,28 +78,28 @@ namespace SpaceWinnie
         private Rectangle left, right;
         private float x;
         
-        private float gox;//Temp for slow going
+        private float targetX;
     }
 
     public class GameState : DrawableGameComponent
     {
         private Skybox skybox;
         private Winnie winnie;
-        private ObjectCollection sc;
+        private ObjectCollection objects;
 
         public GameState(Main game)
             : base(game)
         {
             skybox = new Skybox(Game);
             winnie = new Winnie(Game) ;
-            sc = new ObjectCollection(game);
+            objects = new ObjectCollection(game);
         }
 
         public override void Update(GameTime gameTime)
         {
             // The rocket's input and position are updated before the obstacles move.
             winnie.Update(gameTime);
-            sc.Update(gameTime);
+            objects.Update(gameTime);
             base.Update(gameTime);
         }
 
@@ -108,7 +108,7 @@ namespace SpaceWinnie
             // The skybox is drawn first so the rocket and objects are drawn over it.
             skybox.Draw(gameTime);
             winnie.Draw(gameTime);
-            sc.Draw(gameTime);
+            objects.Draw(gameTime);
             base.Draw(gameTime);
         }
 
