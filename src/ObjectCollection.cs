@@ -7,7 +7,7 @@ namespace SpaceWinnie{
     {
         private List<GameObject> objects;
         private Random rand;
-        private Game game;
+        private Main game;
 
         public ObjectCollection(Main game) {
             this.game = game;
@@ -30,11 +30,11 @@ namespace SpaceWinnie{
                     // The other two lanes each get a random item with a 1 in 5 chance; otherwise
                     // they stay empty.
                     if (rand.Next(0, 5) == 3)
-                        objects.Add(new Item(game as Main, (ItemType)rand.Next(0, 5), i * 1.5f, z - 15f));
+                        objects.Add(new Item(game, (ItemType)rand.Next(0, 5), i * 1.5f, z - 15f));
                     continue;
                 }
                     
-                objects.Add(new Stone(game as Main, i*1.5f, z - 15f));
+                objects.Add(new Stone(game, i*1.5f, z - 15f));
             }
         }
 
