@@ -36,7 +36,7 @@ namespace SpaceWinnie{
 
 
             float aspectRatio = (float)game.GraphicsDevice.Viewport.Width / 
-                                (float)game.GraphicsDevice.Viewport.Height;
+                                game.GraphicsDevice.Viewport.Height;
             // A near plane of 0.0001 against a far plane of 1000 gives a 1:10,000,000 depth range,
             // which leaves little depth-buffer precision.
             projectionMatrix =
@@ -80,8 +80,8 @@ namespace SpaceWinnie{
             {
                 // Right × world up gives the forward direction flattened onto the ground plane;
                 // for right (1,0,0) it is (0,0,-1).
-                Vector3 temp = Vector3.Cross(_right, new Vector3(0, 1, 0));
-                _pos += new Vector3(temp.X, 0, temp.Z) * units;
+                Vector3 forward = Vector3.Cross(_right, Vector3.Up);
+                _pos += new Vector3(forward.X, 0, forward.Z) * units;
             }
             else
                 _pos += _look * units;
@@ -115,7 +115,7 @@ namespace SpaceWinnie{
 
         public void Roll(float angle)
         {
-            // roll in only avilable in aircraft mode
+            // roll is only available in aircraft mode
             if (this.CameraType == CameraType.AirCraft)
             {
                 Matrix rotationMatrix = Matrix.CreateFromAxisAngle(_look, angle);
