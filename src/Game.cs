@@ -12,9 +12,9 @@ namespace SpaceWinnie
             get { return targetX; }
             set { targetX = value; }
         }
-        public Winnie(Game game) {
+        public Winnie(Main game) {
             winnie = game.Content.Load<Model>("rocket2");
-            this.game = game as Main;
+            this.game = game;
             x = targetX = 0;
             // These are the two halves of the 800x480 back buffer: x 0–399 for left and 400–799
             // for right.
@@ -90,8 +90,8 @@ namespace SpaceWinnie
         public GameState(Main game)
             : base(game)
         {
-            skybox = new Skybox(Game);
-            winnie = new Winnie(Game) ;
+            skybox = new Skybox(game);
+            winnie = new Winnie(game);
             objects = new ObjectCollection(game);
         }
 

@@ -8,10 +8,10 @@ namespace SpaceWinnie
         private Model skybox;
         private Main game;
 
-        public Skybox(Game game)
+        public Skybox(Main game)
         {
             skybox = game.Content.Load<Model>("skybox");
-            this.game = game as Main;
+            this.game = game;
         }
 
         public void Update(GameTime gameTime)
